@@ -182,7 +182,7 @@ public sealed class LevelDataSerializer : TypeModel
        // stay in the same order as that array; an unlisted type gives -1.
        return global::System.Array.IndexOf(knownTypes, type);
     }
-    protected internal override void Serialize(int key, object value, ProtoWriter dest)
+    protected override void Serialize(int key, object value, ProtoWriter dest)
     {
        switch (key)
           {
@@ -198,7 +198,7 @@ public sealed class LevelDataSerializer : TypeModel
           }
     }
 
-    protected internal override object Deserialize(int key, object value, ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoReader source)
     {
        switch (key)
           {
