@@ -14,7 +14,7 @@ public sealed class LevelDataSerializer : TypeModel
     {
        {
            // A plain object has no fields, so nothing is written beyond the type check.
-           if((object)obj.GetType() != (object)typeof(object)) ThrowUnexpectedSubtype(typeof(object), obj.GetType());
+           if(obj.GetType() != typeof(object)) ThrowUnexpectedSubtype(typeof(object), obj.GetType());
        }
     }
 
@@ -37,7 +37,7 @@ public sealed class LevelDataSerializer : TypeModel
        {
            // Only the exact type is handled; a subclass would lose its extra fields, so it is
            // rejected.
-           if((object)(obj).GetType() != (object)typeof(LavaCatLevelData.LevelDataClass)) ThrowUnexpectedSubtype(typeof(LavaCatLevelData.LevelDataClass), (obj).GetType());
+           if(obj.GetType() != typeof(LavaCatLevelData.LevelDataClass)) ThrowUnexpectedSubtype(typeof(LavaCatLevelData.LevelDataClass), obj.GetType());
        }
        int num = obj.levelScore;
        // Zero is skipped, matching the protobuf default, so a score of 0 costs no bytes and reads
@@ -98,7 +98,7 @@ public sealed class LevelDataSerializer : TypeModel
     private static void Write(LavaCatLevelData.LevelDataList obj, ProtoWriter dest)
     {
        {
-           if((object)(obj).GetType() != (object)typeof(LavaCatLevelData.LevelDataList)) ThrowUnexpectedSubtype(typeof(LavaCatLevelData.LevelDataList), (obj).GetType());
+           if(obj.GetType() != typeof(LavaCatLevelData.LevelDataList)) ThrowUnexpectedSubtype(typeof(LavaCatLevelData.LevelDataList), obj.GetType());
        }
        global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val = obj.serializableItems;
        if((val != null))
