@@ -130,8 +130,7 @@ public sealed class LevelDataSerializer : TypeModel
                         case 1:
                             {
                                 if(obj == null) {LavaCatLevelData.LevelDataList newObj = new LavaCatLevelData.LevelDataList(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
-                                LavaCatLevelData.LevelDataList obj2 = obj;
-                                global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val = obj2.serializableItems;
+                                global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val = obj.serializableItems;
                                 global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val2 = val;
                                 // Decoded items are appended to any list already present rather
                                 // than replacing it, so reading into a populated object merges
@@ -146,22 +145,20 @@ public sealed class LevelDataSerializer : TypeModel
                                 // returning to the outer switch.
                                 do
                                 {
-                                   global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val3 = val;
                                    SubItemToken token = ProtoReader.StartSubItem(source);
                                    // Each record starts from null so the nested reader creates a
                                    // fresh LevelDataClass, even when the sub-message is empty.
                                    LavaCatLevelData.LevelDataClass item = Read(default(LavaCatLevelData.LevelDataClass), source);
                                    ProtoReader.EndSubItem(token, source);
-                                   val3.Add(item);
+                                   val.Add(item);
                                 }
                                 while (source.TryReadFieldHeader(num2));
                                 // Only a list created here is assigned back; when the existing
                                 // list was appended to in place, val equals val2 and no assignment
                                 // is needed.
-                                global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val4 = ((val2 != val) ? val : null);
-                                if(val4 != null)
+                                if(val2 != val)
                                 {
-                                   obj2.serializableItems = val4;
+                                   obj.serializableItems = val;
                                 }
                                 continue;
                             }
