@@ -24,10 +24,10 @@ public sealed class LevelDataSerializer : TypeModel
                 int num;
                 while ((num = source.ReadFieldHeader()) > 0)
                 {
-                    if (obj == null) {object newObj = new object(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                    if (obj == null) {obj = new object(); ProtoReader.NoteObject(obj, source);}
                     { source.SkipField(); continue; }
                 }
-                if (obj == null) {object newObj = new object(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                if (obj == null) {obj = new object(); ProtoReader.NoteObject(obj, source);}
        }
        return obj;
     }
@@ -70,13 +70,13 @@ public sealed class LevelDataSerializer : TypeModel
                                 // The object is created lazily and registered with NoteObject
                                 // before its fields are filled, keeping the reader's object
                                 // tracking consistent.
-                                if(obj == null) {LavaCatLevelData.LevelDataClass newObj = new LavaCatLevelData.LevelDataClass(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                                if(obj == null) {obj = new LavaCatLevelData.LevelDataClass(); ProtoReader.NoteObject(obj, source);}
                                 obj.levelScore = source.ReadInt32();
                                 continue;
                             }
                         case 2:
                             {
-                                if(obj == null) {LavaCatLevelData.LevelDataClass newObj = new LavaCatLevelData.LevelDataClass(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                                if(obj == null) {obj = new LavaCatLevelData.LevelDataClass(); ProtoReader.NoteObject(obj, source);}
                                 obj.levelTime = source.ReadInt32();
                                 continue;
                             }
@@ -84,13 +84,13 @@ public sealed class LevelDataSerializer : TypeModel
                     {
                         // Unknown field numbers are skipped so data written with extra fields
                         // still loads.
-                        if(obj == null) {LavaCatLevelData.LevelDataClass newObj = new LavaCatLevelData.LevelDataClass(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                        if(obj == null) {obj = new LavaCatLevelData.LevelDataClass(); ProtoReader.NoteObject(obj, source);}
                         source.SkipField();
                     }
                 }
                 // An empty message still yields an instance, so callers never get null back from a
                 // stream with no fields.
-                if(obj == null) {LavaCatLevelData.LevelDataClass newObj = new LavaCatLevelData.LevelDataClass(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                if(obj == null) {obj = new LavaCatLevelData.LevelDataClass(); ProtoReader.NoteObject(obj, source);}
        }
        return obj;
     }
@@ -129,7 +129,7 @@ public sealed class LevelDataSerializer : TypeModel
                     {
                         case 1:
                             {
-                                if(obj == null) {LavaCatLevelData.LevelDataList newObj = new LavaCatLevelData.LevelDataList(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                                if(obj == null) {obj = new LavaCatLevelData.LevelDataList(); ProtoReader.NoteObject(obj, source);}
                                 global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val = obj.serializableItems;
                                 global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val2 = val;
                                 // Decoded items are appended to any list already present rather
@@ -164,11 +164,11 @@ public sealed class LevelDataSerializer : TypeModel
                             }
                     }
                     {
-                        if(obj == null) {LavaCatLevelData.LevelDataList newObj = new LavaCatLevelData.LevelDataList(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                        if(obj == null) {obj = new LavaCatLevelData.LevelDataList(); ProtoReader.NoteObject(obj, source);}
                         source.SkipField();
                     }
                 }
-                if(obj == null) {LavaCatLevelData.LevelDataList newObj = new LavaCatLevelData.LevelDataList(); obj = newObj; ProtoReader.NoteObject(newObj, source);}
+                if(obj == null) {obj = new LavaCatLevelData.LevelDataList(); ProtoReader.NoteObject(obj, source);}
        }
        return obj;
     }
