@@ -21,8 +21,8 @@ public sealed class LevelDataSerializer : TypeModel
     private static object Read(object obj, ProtoReader source)
     {
        {
-                int num;
-                while ((num = source.ReadFieldHeader()) > 0)
+                int fieldNumber;
+                while ((fieldNumber = source.ReadFieldHeader()) > 0)
                 {
                     if (obj == null) {obj = new object(); ProtoReader.NoteObject(obj, source);}
                     { source.SkipField(); continue; }
@@ -39,31 +39,31 @@ public sealed class LevelDataSerializer : TypeModel
            // rejected.
            if(obj.GetType() != typeof(LavaCatLevelData.LevelDataClass)) ThrowUnexpectedSubtype(typeof(LavaCatLevelData.LevelDataClass), obj.GetType());
        }
-       int num = obj.levelScore;
+       int score = obj.levelScore;
        // Zero is skipped, matching the protobuf default, so a score of 0 costs no bytes and reads
        // back as 0 because the field is absent.
-       if((num != default(int)))
+       if((score != default(int)))
        {
           ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
           // Negative values are written as a plain Int32 varint, which takes ten bytes each; for
           // example -1 encodes as ten bytes while 1 takes one.
-          ProtoWriter.WriteInt32(num, dest);
+          ProtoWriter.WriteInt32(score, dest);
        }
-       int num2 = obj.levelTime;
-       if((num2 != default(int)))
+       int time = obj.levelTime;
+       if((time != default(int)))
        {
           ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-          ProtoWriter.WriteInt32(num2, dest);
+          ProtoWriter.WriteInt32(time, dest);
        }
     }
 
     private static LavaCatLevelData.LevelDataClass Read(LavaCatLevelData.LevelDataClass obj, ProtoReader source)
     {
        {
-                int num;
-                while ((num = source.ReadFieldHeader()) > 0)
+                int fieldNumber;
+                while ((fieldNumber = source.ReadFieldHeader()) > 0)
                 {
-                    switch (num)
+                    switch (fieldNumber)
                     {
                         case 1:
                             {
@@ -100,10 +100,10 @@ public sealed class LevelDataSerializer : TypeModel
        {
            if(obj.GetType() != typeof(LavaCatLevelData.LevelDataList)) ThrowUnexpectedSubtype(typeof(LavaCatLevelData.LevelDataList), obj.GetType());
        }
-       global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val = obj.serializableItems;
-       if((val != null))
+       global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> items = obj.serializableItems;
+       if((items != null))
        {
-          using (global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass>.Enumerator en = val.GetEnumerator())
+          using (global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass>.Enumerator en = items.GetEnumerator())
           {
              while (en.MoveNext())
              {
@@ -122,24 +122,23 @@ public sealed class LevelDataSerializer : TypeModel
     private static LavaCatLevelData.LevelDataList Read(LavaCatLevelData.LevelDataList obj, ProtoReader source)
     {
        {
-                int num;
-                while ((num = source.ReadFieldHeader()) > 0)
+                int fieldNumber;
+                while ((fieldNumber = source.ReadFieldHeader()) > 0)
                 {
-                    switch (num)
+                    switch (fieldNumber)
                     {
                         case 1:
                             {
                                 if(obj == null) {obj = new LavaCatLevelData.LevelDataList(); ProtoReader.NoteObject(obj, source);}
-                                global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val = obj.serializableItems;
-                                global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> val2 = val;
+                                global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> items = obj.serializableItems;
+                                global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass> existingItems = items;
                                 // Decoded items are appended to any list already present rather
                                 // than replacing it, so reading into a populated object merges
                                 // records.
-                                if((val == null))
+                                if((items == null))
                                 {
-                                   val = new global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass>();
+                                   items = new global::System.Collections.Generic.List<LavaCatLevelData.LevelDataClass>();
                                 }
-                                int num2 = source.FieldNumber;
                                 // Repeated field 1 entries arrive one per header; the loop keeps
                                 // consuming consecutive items with the same field number before
                                 // returning to the outer switch.
@@ -150,15 +149,15 @@ public sealed class LevelDataSerializer : TypeModel
                                    // fresh LevelDataClass, even when the sub-message is empty.
                                    LavaCatLevelData.LevelDataClass item = Read(default(LavaCatLevelData.LevelDataClass), source);
                                    ProtoReader.EndSubItem(token, source);
-                                   val.Add(item);
+                                   items.Add(item);
                                 }
-                                while (source.TryReadFieldHeader(num2));
+                                while (source.TryReadFieldHeader(fieldNumber));
                                 // Only a list created here is assigned back; when the existing
-                                // list was appended to in place, val equals val2 and no assignment
-                                // is needed.
-                                if(val2 != val)
+                                // list was appended to in place, items equals existingItems and no
+                                // assignment is needed.
+                                if(existingItems != items)
                                 {
-                                   obj.serializableItems = val;
+                                   obj.serializableItems = items;
                                 }
                                 continue;
                             }
